@@ -49,7 +49,7 @@ namespace MM.Framework.Utils.Resource {
         /// <summary>
         /// The folder the application runs from
         /// </summary>
-        public static string eo() {
+        public static string ApplicationFolder() {
             return AppDomain.CurrentDomain.BaseDirectory;
         }
     }

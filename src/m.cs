@@ -70,7 +70,7 @@ public sealed class FileLogger : LoggerBase {
     /// flag is false.
     /// </summary>
     private static readonly Simple _log = new Simple(
-        System.IO.Path.Combine(AppPaths.eo(), StringDecoder.ce(-443097160)), /*append*/false);
+        System.IO.Path.Combine(AppPaths.ApplicationFolder(), StringDecoder.ce(-443097160)), /*append*/false);
     private static readonly object _logLock = new Object();
 
     /// <summary>

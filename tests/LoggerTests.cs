@@ -55,7 +55,7 @@ public sealed class ConsoleLoggerTests {
 /// FileLogger, through the one log file of the process
 /// </summary>
 public sealed class FileLoggerTests {
-    private static readonly string LogPath = Path.Combine(AppPaths.eo(), StringDecoder.ce(-443097160));
+    private static readonly string LogPath = Path.Combine(AppPaths.ApplicationFolder(), StringDecoder.ce(-443097160));
 
     /// <summary>
     /// Leaves an entry of an earlier run before any FileLogger opens the file
